@@ -13,10 +13,11 @@ public class TryByte : MonoBehaviour
     {
         public int tInt;
         /// <summary>
-        /// The string and array fields marshal as pointers, so the bytes carry addresses rather
-        /// than the text or numbers themselves.
+        /// The string field marshals as a pointer, so the bytes carry its address rather than the
+        /// text; the array's 6 ints are laid out in place.
         /// </summary>
         public string str;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 6)]
         public int[] tIntL;
     }
 

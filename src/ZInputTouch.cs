@@ -8,7 +8,7 @@ public class ZInputTouch : MonoBehaviour {
 
     public Camera rayCamera;
     public PlayerControl playerControl;
-    public TouchPhase havePhase;
+    public TouchPhase havePhase = TouchPhase.Ended;
 
 	// Use this for initialization
 	void Start () {
@@ -38,8 +38,7 @@ public class ZInputTouch : MonoBehaviour {
             if (Input.touches[0].phase == TouchPhase.Began)
             {
                 // havePhase acts as a latch: one press is reported per touch, and the next only
-                // after Ended or Canceled. Its inspector value must start as Ended or no press is
-                // ever seen.
+                // after Ended or Canceled. It starts as Ended so that the first press is seen.
                 if (havePhase == TouchPhase.Ended)
                 {
                     GTDown = true;

@@ -20,8 +20,9 @@ public class ZItion : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-        // Both bound checks run before the step, so the value sent to the shader can go past a
-        // bound by one frame's step.
+        // A negative addRatio runs downward and wraps from minCount to maxCount.
+        addCount += Time.deltaTime * addRatio;
+        // Both bound checks run after the step, so the value sent to the shader stays within them.
         if (addCount > maxCount)
         {
             addCount = minCount;
@@ -30,8 +31,6 @@ public class ZItion : MonoBehaviour {
         {
             addCount = maxCount;
         }
-        // A negative addRatio runs downward and wraps from minCount to maxCount.
-        addCount += Time.deltaTime * addRatio;
         meshRender.material.SetFloat("_MoveDistance", addCount);
 	}
 }

@@ -232,24 +232,14 @@ public class ZLevelButton : MonoBehaviour {
                     break;
             }
         }
-
-
-        // These lines run after both branches and turn every sprite shown above off again, so only
-        // the "_ShowColor" value lasts.
-        showLevel[0].enabled = false;
-        showLevel[1].enabled = false;
-        showLevel[2].enabled = false;
-        closeShow.enabled = false;
-		goldShow.enabled = false;
     }
 
     public void SetShowUnLocokCount(bool State)
     {
         if (State)
         {
-            // The loop runs over unLocokCount but indexes unLocokLevel, so unLocokLevel must be at
-            // least as long. The first unlockLevel icons are lit.
-            for (int i = 0; i < unLocokCount.Length; i++)
+            // The first unlockLevel icons are lit.
+            for (int i = 0; i < unLocokLevel.Length; i++)
             {
                 if (i < unlockLevel)
                 {
