@@ -1,4 +1,3 @@
-
 /// <summary>
 /// Per level: the table texture, the background sprite and the gold paid to enter it.
 /// </summary>

@@ -1,4 +1,3 @@
-
 /// <summary>
 /// The state of a level: running, cleared or lost.
 /// </summary>

@@ -1,4 +1,3 @@
-
 /// <summary>
 /// The game's texts, one column a language (GameLanguage): the shop's words and the loading
 /// screen's tips, five for any level and four for the bosses.
