@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -34,7 +35,7 @@ public class ShopTests : GameTest
         ZGameClass.LoadScene("Movie");
         Run("frames 1");
         string title = Get<UILabel>("Title").text;
-        int row = System.Array.FindIndex(new[] { 0, 1, 2, 3, 4 }, i => ShowText.LodingSceneTitle[i, 0] == title);
+        int row = Enumerable.Range(0, 5).First(i => ShowText.LodingSceneTitle[i, 0] == title);
         Assert.Equal(ShowText.LodingSceneBody[row, 0], Get<UILabel>("Body").text);
         Assert.StartsWith("Random_", Get<MeshRenderer>("Loading").material.mainTexture.name);
     }
