@@ -88,9 +88,11 @@ namespace UnityEngine
             return PlayerLoop.objects.FirstOrDefault(o => o.activeInHierarchy && o.tag == tag);
         }
 
-        public void SendMessage(string methodName)
+        public void SendMessage(string methodName) { Message(methodName); }
+
+        internal void Message(string methodName, params object[] args)
         {
-            foreach (MonoBehaviour behaviour in components.OfType<MonoBehaviour>().ToList()) PlayerLoop.Send(behaviour, methodName);
+            foreach (MonoBehaviour behaviour in components.OfType<MonoBehaviour>().ToList()) PlayerLoop.Send(behaviour, methodName, args);
         }
     }
 
@@ -463,8 +465,8 @@ namespace UnityEngine
                     if (!boxes[i].Holds(p.x, p.y, p.z, boxes[j].size)) touching.Remove(pair);
                     else if (touching.Add(pair))
                     {
-                        foreach (MonoBehaviour b in pair.Item1.gameObject.components.OfType<MonoBehaviour>().ToList()) Send(b, "OnTriggerEnter", pair.Item2);
-                        foreach (MonoBehaviour b in pair.Item2.gameObject.components.OfType<MonoBehaviour>().ToList()) Send(b, "OnTriggerEnter", pair.Item1);
+                        pair.Item1.gameObject.Message("OnTriggerEnter", pair.Item2);
+                        pair.Item2.gameObject.Message("OnTriggerEnter", pair.Item1);
                     }
                 }
         }
