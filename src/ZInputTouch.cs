@@ -17,15 +17,12 @@ public class ZInputTouch : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
+        // Polled once a rendered frame, the frame that touch phases belong to, so no Began is missed.
+        CheckInput();
 	}
 
-    /// <summary>
-    /// Polled in FixedUpdate, so a touch that starts and ends between two physics steps can be
-    /// missed.
-    /// </summary>
     void FixedUpdate()
     {
-        CheckInput();
     }
 
     private void CheckInput()
