@@ -49,9 +49,9 @@ public class ZToNull : MonoBehaviour {
                 break;
             default:
                 // Half the array length is used as the row count, so LodingSceneTitle is a
-                // two-column table indexed by language; with 10 entries this picks a row from 0 to
-                // 4.
-                indext = (int)Random.Range(0, ShowText.LodingSceneTitle.Length * 0.5f);
+                // two-column table indexed by language; with 10 entries the int overload, which
+                // excludes the maximum, picks a row from 0 to 4.
+                indext = Random.Range(0, ShowText.LodingSceneTitle.Length / 2);
 				randomBg = true;
                 break;
         }
