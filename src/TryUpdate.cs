@@ -32,9 +32,9 @@ public class TryUpdate : MonoBehaviour {
                 Quaternion state = transform.localRotation;
                 floorProp.objectState[i].rotaiton = ZGameClass.QuaternionToVector4(state); ;
                 print(state);
-                // A full 360 degree turn leaves the rotation almost unchanged, so every slot ends
-                // up with close to the same value.
-                transform.Rotate(Vector3.forward, 360);
+                // The slots share one full turn, so each gets its own rotation and the transform
+                // ends where it started.
+                transform.Rotate(Vector3.forward, 360f / floorProp.objectState.Length);
             }
         }
         switch (updateIndext)

@@ -102,13 +102,16 @@ public class LevelTests : GameTest
     }
 
     [Fact]
-    public void TryUpdateFillsEveryFloorSlotWithTheRotationOnce()
+    public void TryUpdateFillsTheFloorSlotsWithOneFullTurnOnce()
     {
         Run("load Level", "set FloorProp TryUpdate isSet true", "frames 1");
-        Quaternion rotation = Get<Transform>("FloorProp").localRotation;
         Assert.False(Get<TryUpdate>("FloorProp").isSet);
-        Assert.All(Get<FloorProp>("FloorProp").objectState, slot =>
-            Assert.Equal(1f, System.Math.Abs(slot.rotaiton.x * rotation.x + slot.rotaiton.y * rotation.y + slot.rotaiton.z * rotation.z + slot.rotaiton.w * rotation.w), 4));
-        Assert.NotEqual(0f, rotation.z);
+        FloorProp.ObjectState[] slots = Get<FloorProp>("FloorProp").objectState;
+        for (int i = 0; i < slots.Length; i++)
+        {
+            Quaternion rotation = Quaternion.Euler(new Vector3(0, 0, 30 + 120 * i));
+            Assert.Equal(1f, System.Math.Abs(slots[i].rotaiton.x * rotation.x + slots[i].rotaiton.y * rotation.y + slots[i].rotaiton.z * rotation.z + slots[i].rotaiton.w * rotation.w), 4);
+        }
+        Assert.Equal(0.259f, System.Math.Abs(Get<Transform>("FloorProp").localRotation.z), 3);
     }
 }
