@@ -21,10 +21,6 @@ public class ZInputTouch : MonoBehaviour {
         CheckInput();
 	}
 
-    void FixedUpdate()
-    {
-    }
-
     private void CheckInput()
     {
         bool GTDown = false;
