@@ -92,7 +92,7 @@ public class ZToNull : MonoBehaviour {
                 break;
             default:
                 // The int overload excludes the maximum, so this picks Random_0 to Random_3.
-                int indext = (int)Random.Range(0, 4);
+                int indext = Random.Range(0, 4);
                 string count =  "Loding/Random_"+indext;
                 print(count);
                 showTextrue = (Texture2D)Resources.Load(count);
