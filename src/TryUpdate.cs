@@ -30,7 +30,7 @@ public class TryUpdate : MonoBehaviour {
             {
                 // Each slot stores the current local rotation as a Vector4.
                 Quaternion state = transform.localRotation;
-                floorProp.objectState[i].rotaiton = ZGameClass.QuaternionToVector4(state); ;
+                floorProp.objectState[i].rotaiton = ZGameClass.QuaternionToVector4(state);
                 print(state);
                 // The slots share one full turn, so each gets its own rotation and the transform
                 // ends where it started.
