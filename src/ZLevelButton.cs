@@ -158,11 +158,9 @@ public class ZLevelButton : MonoBehaviour {
     }
 
     public void UpdateShowSprite(){
-        // The local name shadows the unlockLevel field; here it holds the level's bgCount, used in
-        // the sprite name "changjing" plus the number.
-        int unlockLevel = GameOptation.GameLevel[indext].bgCount;
-		string temp = unlockLevel + string.Empty;
-        showLevelBg.SetSprite("changjing" + temp);
+        // The level's bgCount names its background sprite, "changjing" plus the number.
+        int bgCount = GameOptation.GameLevel[indext].bgCount;
+        showLevelBg.SetSprite("changjing" + bgCount);
     }
 
     public void SetZLevelView(ZLevelVIew State)
