@@ -50,7 +50,7 @@ public class UpdateLevel : MonoBehaviour {
         playerLevel = StateLevel;
         SetShowLevel(StateLevel);
         hp.text = ShowText.GetHpText((int)ZGameClass.gameLanguage) + ":" + MainShop.playerLevelOptation[Indext][StateLevel].hp;
-        force.text = ShowText.GetForceText((int)ZGameClass.gameLanguage) + ":" + MainShop.playerLevelOptation[Indext][StateLevel].force + string.Empty;
+        force.text = ShowText.GetForceText((int)ZGameClass.gameLanguage) + ":" + MainShop.playerLevelOptation[Indext][StateLevel].force;
         showPay.text = "X" + MainShop.playerLevelOptation[Indext][StateLevel].payGold;
         // The texture index is offset by one, so showTexture needs one more entry than the highest
         // level.
